@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Happiness : MonoBehaviour
+{
+    public long Final_Fine_Gold;
+}
