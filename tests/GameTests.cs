@@ -42,8 +42,9 @@ public class GameTests
         Assert.Equal(new Vector3(1.2f, 1.2f, 1f), this.goldPerSec.GpsLabel.transform.localScale);
 
         this.StopIncome();
+        this.game.Gold = 0L;
         Player.Run(1f);
-        Assert.Equal("257", this.GoldShown);
+        Assert.Equal("0", this.GoldShown);
         Assert.Equal("0/s", this.goldPerSec.GPSDisplay.text);
         Assert.Equal(new Vector3(1f, 1f, 1f), this.goldPerSec.GpsLabel.transform.localScale);
     }
