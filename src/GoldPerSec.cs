@@ -203,14 +203,12 @@ public class GoldPerSec : MonoBehaviour
     public void AutoGoldPerSec()
     {
         // The income is computed here, then GetGoldPerSec recomputes it and credits Gold once.
-        // Line 193 then adds FinalTic_F again, so each call credits income twice.
         float num = this.click.GetComponent<Click>().LandTicPer + 1f + this.click.GetComponent<Click>().GirlTicPer;
         this.girlTic = this.click.GetComponent<Click>().girlTic_int;
         this.FinalTic_F = (long)((float)this.fainalTick * num + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
         this.SpMoney = 0L;
         Debug.Log(this.SpMoney);
         this.GetGoldPerSec();
-        this.click.GetComponent<Click>().Gold += this.FinalTic_F - this.SpMoney;
         this.click.GetComponent<Click>().UpdateMoney();
     }
 

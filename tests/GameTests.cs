@@ -134,10 +134,10 @@ public class GameTests
     }
 
     [Fact]
-    public void AutoGoldPerSecCreditsTheIncomeTwice()
+    public void AutoGoldPerSecCreditsTheIncomeOnce()
     {
         this.click.SendMessage("AutoGoldPerSec");
-        Assert.Equal("514", this.GoldShown);
+        Assert.Equal("257", this.GoldShown);
     }
 
     [Fact]
