@@ -17,7 +17,8 @@ public class Click : MonoBehaviour
     public UILabel GoldDisplay;
 
     /// <summary>
-    /// Writes Gold to the gold label in the form GoldPerSec uses, which prints nothing for zero.
+    /// Writes Gold to the gold label in the form GoldPerSec uses, and "0" for zero, which that form
+    /// would print as nothing.
     /// </summary>
     public void UpdateMoney()
     {
