@@ -98,13 +98,13 @@ public class GoldPerSec : MonoBehaviour
     {
         // The multiplier starts at 1 and adds land and girl bonuses. For example, LandTicPer 0.2
         // and GirlTicPer 0.3 give 1.5.
-        float num = this.click.GetComponent<Click>().LandTicPer + 1f + this.click.GetComponent<Click>().GirlTicPer;
+        float tickMultiplier = this.click.GetComponent<Click>().LandTicPer + 1f + this.click.GetComponent<Click>().GirlTicPer;
         if (this.SkillButton_GPS)
         {
             this.isautoBuster = 1f / this.autoBuster;
             // One percent of Final_Fine_Gold is truncated to a whole number before it is added.
             // For example, 250 adds 2.
-            this.FinalTic_F = (long)((float)this.fainalTick * num + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+            this.FinalTic_F = (long)((float)this.fainalTick * tickMultiplier + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
             this.SpMoney = 0L;
             // The boosted amount is computed in float, so large incomes lose precision before the
             // cast back to long.
@@ -125,9 +125,9 @@ public class GoldPerSec : MonoBehaviour
             this.click.GetComponent<ItemManager_Main>().AniLable();
             return;
         }
-        // Here fainalTick * num multiplies a long by a float. The C# rules convert the long to
-        // float first, so precision is lost above about 16 million.
-        this.FinalTic_F = (long)((float)(this.fainalTick * num) + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+        // Here fainalTick * tickMultiplier multiplies a long by a float. The C# rules convert the long
+        // to float first, so precision is lost above about 16 million.
+        this.FinalTic_F = (long)((float)(this.fainalTick * tickMultiplier) + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
         this.SpMoney = 0L;
         if (this.FinalTic_F - this.SpMoney != 0L)
         {
@@ -148,11 +148,11 @@ public class GoldPerSec : MonoBehaviour
     }
     public void UpdateTick_GV()
     {
-        float num = this.click.GetComponent<Click>().LandTicPer + 1f + this.click.GetComponent<Click>().GirlTicPer;
+        float tickMultiplier = this.click.GetComponent<Click>().LandTicPer + 1f + this.click.GetComponent<Click>().GirlTicPer;
         if (this.SkillButton_GPS)
         {
             this.isautoBuster = 1f / this.autoBuster;
-            this.FinalTic_F = (long)((float)this.fainalTick * num + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+            this.FinalTic_F = (long)((float)this.fainalTick * tickMultiplier + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
             this.SpMoney = 0L;
             if ((float)(this.FinalTic_F - this.SpMoney) * this.autoBuster != 0f)
             {
@@ -167,7 +167,7 @@ public class GoldPerSec : MonoBehaviour
             this.click.GetComponent<ItemManager_Main>().AniLable();
             return;
         }
-        this.FinalTic_F = (long)((float)(this.fainalTick * num) + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+        this.FinalTic_F = (long)((float)(this.fainalTick * tickMultiplier) + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
         this.SpMoney = 0L;
         if (this.FinalTic_F - this.SpMoney != 0L)
         {
@@ -203,9 +203,9 @@ public class GoldPerSec : MonoBehaviour
     public void AutoGoldPerSec()
     {
         // The income is computed here, then GetGoldPerSec recomputes it and credits Gold once.
-        float num = this.click.GetComponent<Click>().LandTicPer + 1f + this.click.GetComponent<Click>().GirlTicPer;
+        float tickMultiplier = this.click.GetComponent<Click>().LandTicPer + 1f + this.click.GetComponent<Click>().GirlTicPer;
         this.girlTic = this.click.GetComponent<Click>().girlTic_int;
-        this.FinalTic_F = (long)((float)this.fainalTick * num + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+        this.FinalTic_F = (long)((float)this.fainalTick * tickMultiplier + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
         this.SpMoney = 0L;
         Debug.Log(this.SpMoney);
         this.GetGoldPerSec();
