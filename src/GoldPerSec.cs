@@ -104,15 +104,15 @@ public class GoldPerSec : MonoBehaviour
             this.isautoBuster = 1f / this.autoBuster;
             // One percent of Final_Fine_Gold is truncated to a whole number before it is added.
             // For example, 250 adds 2.
-            this.FinalTic_F = (long)((float)this.fainalTick * tickMultiplier + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+            this.FinalTic_F = (long)(this.fainalTick * tickMultiplier + (long)(this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f));
             this.SpMoney = 0L;
             // The boosted amount is computed in float, so large incomes lose precision before the
             // cast back to long.
-            if ((float)(this.FinalTic_F - this.SpMoney) * this.autoBuster != 0f)
+            if ((this.FinalTic_F - this.SpMoney) * this.autoBuster != 0f)
             {
                 // The ###,###,### format prints nothing for zero, which is why zero takes the
                 // explicit "0" branch.
-                this.GPSDisplay.text = string.Format("{0:###,###,###}", (float)(this.FinalTic_F - this.SpMoney) * this.autoBuster) + this.click.GetComponent<Button_Lo>().Localstring[7];
+                this.GPSDisplay.text = string.Format("{0:###,###,###}", (this.FinalTic_F - this.SpMoney) * this.autoBuster) + this.click.GetComponent<Button_Lo>().Localstring[7];
             }
             else
             {
@@ -120,14 +120,14 @@ public class GoldPerSec : MonoBehaviour
             }
             // Gold is credited after the label is set, so the label and the credit use the same
             // boosted amount.
-            this.click.GetComponent<Click>().Gold += (long)((float)(this.FinalTic_F - this.SpMoney) * this.autoBuster);
+            this.click.GetComponent<Click>().Gold += (long)((this.FinalTic_F - this.SpMoney) * this.autoBuster);
             this.click.GetComponent<Click>().UpdateMoney();
             this.click.GetComponent<ItemManager_Main>().AniLable();
             return;
         }
         // Here fainalTick * tickMultiplier multiplies a long by a float. The C# rules convert the long
         // to float first, so precision is lost above about 16 million.
-        this.FinalTic_F = (long)((float)(this.fainalTick * tickMultiplier) + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+        this.FinalTic_F = (long)(this.fainalTick * tickMultiplier + (long)(this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f));
         this.SpMoney = 0L;
         if (this.FinalTic_F - this.SpMoney != 0L)
         {
@@ -152,22 +152,22 @@ public class GoldPerSec : MonoBehaviour
         if (this.SkillButton_GPS)
         {
             this.isautoBuster = 1f / this.autoBuster;
-            this.FinalTic_F = (long)((float)this.fainalTick * tickMultiplier + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+            this.FinalTic_F = (long)(this.fainalTick * tickMultiplier + (long)(this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f));
             this.SpMoney = 0L;
-            if ((float)(this.FinalTic_F - this.SpMoney) * this.autoBuster != 0f)
+            if ((this.FinalTic_F - this.SpMoney) * this.autoBuster != 0f)
             {
-                this.GPSDisplay.text = string.Format("{0:###,###,###}", (float)(this.FinalTic_F - this.SpMoney) * this.autoBuster) + this.click.GetComponent<Button_Lo>().Localstring[7];
+                this.GPSDisplay.text = string.Format("{0:###,###,###}", (this.FinalTic_F - this.SpMoney) * this.autoBuster) + this.click.GetComponent<Button_Lo>().Localstring[7];
             }
             else
             {
                 this.GPSDisplay.text = "0" + this.click.GetComponent<Button_Lo>().Localstring[7];
             }
-            this.click.GetComponent<Click>().Gold += (long)((float)(this.FinalTic_F - this.SpMoney) * this.autoBuster);
+            this.click.GetComponent<Click>().Gold += (long)((this.FinalTic_F - this.SpMoney) * this.autoBuster);
             this.click.GetComponent<Click>().UpdateMoney();
             this.click.GetComponent<ItemManager_Main>().AniLable();
             return;
         }
-        this.FinalTic_F = (long)((float)(this.fainalTick * tickMultiplier) + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+        this.FinalTic_F = (long)(this.fainalTick * tickMultiplier + (long)(this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f));
         this.SpMoney = 0L;
         if (this.FinalTic_F - this.SpMoney != 0L)
         {
@@ -189,7 +189,7 @@ public class GoldPerSec : MonoBehaviour
         this.girlTic = this.click.GetComponent<Click>().girlTic_int;
         // Per-second base income: tick scaled by tickOverValue plus the flat SecMoney. For
         // example, tick 100 with tickOverValue 1.5 and SecMoney 20 gives 170.
-        this.fainalTick = (long)((float)this.tick * this.tickOverValue + (float)this.SecMoney);
+        this.fainalTick = (long)(this.tick * this.tickOverValue + this.SecMoney);
         // In government mode the _GV variant runs instead. Its body currently matches UpdateTick,
         // so any income change must be made in both.
         if (this.Gavment)
@@ -205,7 +205,7 @@ public class GoldPerSec : MonoBehaviour
         // The income is computed here, then GetGoldPerSec recomputes it and credits Gold once.
         float tickMultiplier = this.click.GetComponent<Click>().LandTicPer + 1f + this.click.GetComponent<Click>().GirlTicPer;
         this.girlTic = this.click.GetComponent<Click>().girlTic_int;
-        this.FinalTic_F = (long)((float)this.fainalTick * tickMultiplier + (float)((long)((float)this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f)));
+        this.FinalTic_F = (long)(this.fainalTick * tickMultiplier + (long)(this.click.GetComponent<Happiness>().Final_Fine_Gold * 0.01f));
         this.SpMoney = 0L;
         Debug.Log(this.SpMoney);
         this.GetGoldPerSec();
@@ -276,10 +276,10 @@ public class GoldPerSec : MonoBehaviour
                 if (base.GetComponent<Click>().Gold > 2L)
                 {
                     // For example, Gold 1000 becomes 800.
-                    base.GetComponent<Click>().Gold = (long)((float)base.GetComponent<Click>().Gold * 0.8f);
+                    base.GetComponent<Click>().Gold = (long)(base.GetComponent<Click>().Gold * 0.8f);
                     if (base.GetComponent<Click>().InviGold > 2L)
                     {
-                        base.GetComponent<Click>().InviGold = (long)((float)base.GetComponent<Click>().InviGold * 0.8f);
+                        base.GetComponent<Click>().InviGold = (long)(base.GetComponent<Click>().InviGold * 0.8f);
                     }
                     this.CallEndingDeMessege_0();
                     return;
@@ -289,10 +289,10 @@ public class GoldPerSec : MonoBehaviour
             {
                 if (base.GetComponent<Click>().Gold > 2L)
                 {
-                    base.GetComponent<Click>().Gold = (long)((float)base.GetComponent<Click>().Gold * 0.85f);
+                    base.GetComponent<Click>().Gold = (long)(base.GetComponent<Click>().Gold * 0.85f);
                     if (base.GetComponent<Click>().InviGold > 2L)
                     {
-                        base.GetComponent<Click>().InviGold = (long)((float)base.GetComponent<Click>().InviGold * 0.85f);
+                        base.GetComponent<Click>().InviGold = (long)(base.GetComponent<Click>().InviGold * 0.85f);
                     }
                     this.CallEndingDeMessege();
                     return;
@@ -302,10 +302,10 @@ public class GoldPerSec : MonoBehaviour
             {
                 if (base.GetComponent<Click>().Gold > 2L)
                 {
-                    base.GetComponent<Click>().Gold = (long)((float)base.GetComponent<Click>().Gold * 0.9f);
+                    base.GetComponent<Click>().Gold = (long)(base.GetComponent<Click>().Gold * 0.9f);
                     if (base.GetComponent<Click>().InviGold > 2L)
                     {
-                        base.GetComponent<Click>().InviGold = (long)((float)base.GetComponent<Click>().InviGold * 0.9f);
+                        base.GetComponent<Click>().InviGold = (long)(base.GetComponent<Click>().InviGold * 0.9f);
                     }
                     this.CallEndingDeMessege_1();
                 }
